@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MIDETO
+{
+    public partial class App : Application
+    {
+    }
+}

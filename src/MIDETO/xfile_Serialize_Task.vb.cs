@@ -1,0 +1,335 @@
+using System;
+
+namespace MIDETO
+{
+	internal class sspp
+	{
+		public static Task UnSerialize(string flux)
+		{
+			string[] c;
+			Task UnSerialize;
+			try
+			{
+				c = flux.Split(new char[1]);
+				UnSerialize = new Task();
+				UnSerialize.ID = int.Parse(c[0]);
+				UnSerialize.IDUser = int.Parse(c[1]);
+				UnSerialize.IDPeriod = int.Parse(c[2]);
+				UnSerialize.IDOwner = int.Parse(c[3]);
+				UnSerialize.IDCustomer = int.Parse(c[4]);
+				UnSerialize.IDQualif = int.Parse(c[5]);
+				UnSerialize.Code = c[6];
+				UnSerialize.Caption = c[7];
+				UnSerialize.Commentaire = c[8];
+				sspp.StrToByteArray(c[8]);
+				if (c[9].Substring(0, 1) == "#")
+				{
+					UnSerialize.DatStart = sspp.CDate_Universal2Date(c[9]);
+					UnSerialize.DatEnd = sspp.CDate_Universal2Date(c[10]);
+				}
+				else
+				{
+					UnSerialize.DatStart = DateTime.ParseExact(c[9], "dd/MM/yyyy", null);
+					UnSerialize.DatEnd = DateTime.ParseExact(c[10], "dd/MM/yyyy", null);
+				}
+
+				UnSerialize.Duration = (float)sspp.GetNumber(c[11]);
+
+				UnSerialize.Align = short.Parse(c[12]);
+				UnSerialize.Attribut = short.Parse(c[13]);
+				UnSerialize.Color = int.Parse(c[14]);
+				UnSerialize.Degrad = short.Parse(c[15]);
+				UnSerialize.Forme = short.Parse(c[16]);
+				UnSerialize.Locked = sspp.CBoolean(c[17]);
+				UnSerialize.Rounded = short.Parse(c[18]);
+				UnSerialize.Style = short.Parse(c[19]);
+				UnSerialize.Hide = sspp.CBoolean(c[20]);
+				UnSerialize.ForeColor = int.Parse(c[21]);
+				UnSerialize.TextAutoSize = sspp.CBoolean(c[22]);
+				UnSerialize.Finish = sspp.CBoolean(c[23]);
+				UnSerialize.PassWord = c[24];
+				UnSerialize.FileLink = c[25];
+				if (c[26].Substring(0, 1) == "#")
+				{
+					UnSerialize.DatUpdate = sspp.CDate_Universal2Date(c[26]);
+				}
+				UnSerialize.Customer = c[27];
+
+				if (c.Length >= 30)
+				{
+					UnSerialize.IDLink = int.Parse(c[29]);
+				}
+
+				if (c.Length >= 31)
+				{
+					UnSerialize.Equipment = sspp.CBoolean(c[30]);
+				}
+
+				if (c.Length >= 32)
+				{
+					UnSerialize.ColorHash = int.Parse(c[31]);
+				}
+				else
+				{
+					UnSerialize.ColorHash = -1;
+				}
+
+				if (c.Length >= 36)
+				{
+					UnSerialize.MinuteRemind = short.Parse(c[32]);
+					UnSerialize.WhoRemind = short.Parse(c[33]);
+					UnSerialize.Progress = (float)sspp.GetNumber(c[34]);
+					UnSerialize.DateDo = sspp.CDate_Universal2Date(c[35]);
+				}
+
+				if (c.Length >= 37)
+				{
+					UnSerialize.IDLastUser = int.Parse(c[36]);
+				}
+				return UnSerialize;
+			}
+			catch (Exception)
+			{
+				UnSerialize = null;
+			}
+			return UnSerialize;
+		}
+
+		public static byte[] StrToByteArray(string str)
+		{
+
+			System.Text.Encoding c;
+
+			c = System.Text.Encoding.Default;
+			return c.GetBytes(str);
+		}
+
+		public static DateTime CDate_Universal2Date(string Chaine)
+		{
+			try
+			{
+				if (Chaine == "")
+				{
+					return DateTime.Today;
+				}
+				if (Chaine.Substring(0, 1) != "#" & sspp.RightString(Chaine, 1) != "#")
+				{
+					return DateTime.Today;
+				}
+
+				Chaine = Chaine.Replace("#", "");
+
+				string[] c;
+				c = Chaine.Split((' '));
+
+				DateTime? d;
+				d = null;
+
+				string[] e;
+				if (c[0].IndexOf("/", 0) > 0)
+				{
+					e = c[0].Split('/');
+					if (e[2] != "1899")
+					{
+						d = new DateTime(int.Parse(e[2]), int.Parse(e[0]), int.Parse(e[1]));
+					}
+				}
+
+				DateTime f;
+				if (c.Length <= 1)
+				{
+					f = d.Value.Add(new TimeSpan(0, 0, 0));
+				}
+				else
+				{
+					c = c[1].Split(':');
+					if (c.Length > 1)
+					{
+						if (d == null)
+						{
+							f = new DateTime(0, 0, 0, int.Parse(c[0]), int.Parse(c[1]), int.Parse(c[2]));
+						}
+						else
+						{
+							f = d.Value.Add(new TimeSpan(int.Parse(c[0]), int.Parse(c[1]), 0));
+						}
+					}
+					else if (d == null)
+					{
+						f = new DateTime(0, 0, 0, int.Parse(c[0]), int.Parse(c[1]), 0);
+					}
+					else
+					{
+						f = d.Value.Add(new TimeSpan(int.Parse(c[0]), int.Parse(c[1]), 0));
+					}
+
+				}
+				return f;
+			}
+			catch (Exception)
+			{
+				DateTime CDate_Universal2Date = DateTime.Today;
+				return CDate_Universal2Date;
+			}
+		}
+
+		private static string RightString(string param, int length)
+		{
+			string RightString;
+			RightString = param.Substring(param.Length - length, length);
+			RightString = RightString.ToUpper();
+			return RightString;
+		}
+
+		private static double GetNumber(string Nombre)
+		{
+			string NombreEntier;
+			string NombreDecimal = "";
+			double GetNumber;
+			try
+			{
+				if (Nombre.Trim() == "")
+				{
+					GetNumber = 0d;
+					return GetNumber;
+				}
+
+				int i;
+				if (int.TryParse(Nombre, out i))
+				{
+					GetNumber = i;
+					return GetNumber;
+				}
+
+				if (double.TryParse(Nombre, out GetNumber))
+				{
+					return GetNumber;
+				}
+
+				int j = Nombre.LastIndexOf(".");
+				if (Nombre.LastIndexOf(",") > j)
+				{
+					j = Nombre.LastIndexOf(",");
+				}
+
+				if (j > 0)
+				{
+					NombreDecimal = Nombre.Substring(j + 1);
+					Nombre = Nombre.Substring(0, j);
+				}
+				else
+				{
+					NombreDecimal = "0";
+				}
+
+				NombreEntier = "";
+				string c;
+				for (i = 0; i <= Nombre.Length - 1; i++)
+				{
+					c = Nombre.Substring(i, 1);
+
+					if (sspp.ASC(c) >= 48 & sspp.ASC(c) <= 57)
+					{
+						NombreEntier += c;
+					}
+					else if (c == "+" | c == "-")
+					{
+						NombreEntier += c;
+					}
+				}
+
+				if (NombreEntier == "")
+				{
+					NombreEntier = "0";
+				}
+
+				string NumberDecimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+				int p;
+				double r;
+				if (NombreEntier.Substring(0, 1) == "-")
+				{
+					p = Math.Abs(sspp.val(NombreEntier));
+
+					r = -1d * double.Parse(p + NumberDecimalSeparator + NombreDecimal);
+
+					return r;
+				}
+
+				return double.Parse(Convert.ToInt32(NombreEntier) + NumberDecimalSeparator + NombreDecimal);
+			}
+			catch
+			{
+				GetNumber = 0d;
+			}
+			return GetNumber;
+		}
+
+		private static int ASC(string newchar)
+		{
+			return Convert.ToInt32(System.Text.Encoding.ASCII.GetBytes(newchar)[0]);
+		}
+
+		private static int val(string value)
+		{
+			try
+			{
+				int Valeur = int.Parse(value);
+				return Valeur;
+			}
+			catch (Exception)
+			{
+				return 0;
+			}
+
+		}
+		public static bool CBoolean(string Value)
+		{
+			try
+			{
+				if (Value == "")
+				{
+					return false;
+				}
+
+				if (Value.ToLower() == "vrai")
+				{
+					return true;
+				}
+
+				if (Value.ToLower() == "faux")
+				{
+					return false;
+				}
+
+				if (Value.ToLower() == "true")
+				{
+					return true;
+				}
+
+				if (Value.ToLower() == "false")
+				{
+					return false;
+				}
+
+				if (int.Parse(Value) == 0)
+				{
+					return false;
+				}
+
+				if (Math.Abs(int.Parse(Value)) == 1)
+				{
+					return true;
+				}
+
+				return false;
+			}
+			catch (Exception)
+			{
+				bool CBoolean = false;
+				return CBoolean;
+			}
+		}
+
+	}
+}
