@@ -7,13 +7,13 @@ using Xunit;
 public class LoadTests
 {
     // Ecrit les données comme les fichiers .PBD : chaînes précédées de leur longueur (Int32), en Encoding.Default.
-    internal static byte[] Ecrire(Action<BinaryWriter> ecrire)
+    static byte[] Ecrire(Action<BinaryWriter> ecrire)
     {
         MemoryStream m = new MemoryStream();
         ecrire(new BinaryWriter(m, Encoding.Default));
         return m.ToArray();
     }
-    internal static void EcrireString(BinaryWriter w, string s)
+    static void EcrireString(BinaryWriter w, string s)
     {
         byte[] b = Encoding.Default.GetBytes(s);
         w.Write(b.Length);
