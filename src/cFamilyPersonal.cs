@@ -72,8 +72,8 @@ class cFamilyPersonal
     {
         try
         {
-            FileStream oFile = new FileStream(fileName, FileMode.Open);
-            BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
+            using FileStream oFile = new FileStream(fileName, FileMode.Open);
+            using BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
 
             int nCount = reader.ReadInt32();
 

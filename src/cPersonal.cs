@@ -143,8 +143,8 @@ class cPersonal
     {
         try
             {
-        FileStream oFile = new FileStream(fileName, FileMode.Open);
-        BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
+        using FileStream oFile = new FileStream(fileName, FileMode.Open);
+        using BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
 
         int nCount = reader.ReadInt32();
 

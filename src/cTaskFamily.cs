@@ -51,8 +51,8 @@ class cTaskFamily
     {
         try
         {
-            FileStream oFile = new FileStream(fileName, FileMode.Open);
-            BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
+            using FileStream oFile = new FileStream(fileName, FileMode.Open);
+            using BinaryReader reader = new BinaryReader(oFile, Encoding.Default);
 
             int nCount = reader.ReadInt32();
 

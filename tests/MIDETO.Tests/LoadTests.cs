@@ -29,9 +29,14 @@ public class LoadTests
         File.WriteAllBytes(fileName, Ecrire(ecrire));
         return fileName;
     }
+    // Le fichier doit être refermé par Load : sinon il reste verrouillé.
+    static void AssertFerme(string fileName)
+    {
+        new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+    }
 
     [Fact]
-    public void TaskFamily_LitLesDeuxVersions_EtFichierAbsentLaisseLaListeVide()
+    public void TaskFamily_LitLesDeuxVersions_RefermeLeFichier_EtFichierAbsentLaisseLaListeVide()
     {
         DateTime jour = new DateTime(2026, 3, 15);
         string fileName = Fichier(w =>
@@ -53,6 +58,11 @@ public class LoadTests
         Assert.Equal(13, list[1].IDUser);
         Assert.Equal(jour, list[1].Jour);
         Assert.Equal(42, list[1].ID);
+        AssertFerme(fileName);
+
+        string tronque = Fichier(w => w.Write(1));
+        new cTaskFamily().Load(tronque, ref list);
+        AssertFerme(tronque);
 
         List<cTaskFamily> vide = new List<cTaskFamily>();
         new cTaskFamily().Load(fileName + ".absent", ref vide);
@@ -60,7 +70,7 @@ public class LoadTests
     }
 
     [Fact]
-    public void FamilyPersonal_LitPersonnesRemarquesEtContrats()
+    public void FamilyPersonal_LitPersonnesRemarquesEtContrats_EtRefermeLeFichier()
     {
         string fileName = Fichier(w =>
         {
@@ -92,6 +102,11 @@ public class LoadTests
         Assert.Equal(new DateTime(2026, 12, 31), c.DateFin);
         Assert.Equal("Nom2", list[1].Nom);
         Assert.Empty(list[1].listRemarques);
+        AssertFerme(fileName);
+
+        string tronque = Fichier(w => w.Write(1));
+        new cFamilyPersonal().Load(tronque, ref list);
+        AssertFerme(tronque);
     }
 
     [Fact]
