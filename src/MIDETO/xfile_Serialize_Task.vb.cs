@@ -98,10 +98,7 @@ namespace MIDETO
 		public static byte[] StrToByteArray(string str)
 		{
 
-			System.Text.Encoding c;
-
-			c = System.Text.Encoding.Default;
-			return c.GetBytes(str);
+			return System.Text.Encoding.Default.GetBytes(str);
 		}
 
 		public static DateTime CDate_Universal2Date(string Chaine)
@@ -168,17 +165,13 @@ namespace MIDETO
 			}
 			catch (Exception)
 			{
-				DateTime CDate_Universal2Date = DateTime.Today;
-				return CDate_Universal2Date;
+				return DateTime.Today;
 			}
 		}
 
 		private static string RightString(string param, int length)
 		{
-			string RightString;
-			RightString = param.Substring(param.Length - length, length);
-			RightString = RightString.ToUpper();
-			return RightString;
+			return param.Substring(param.Length - length, length).ToUpper();
 		}
 
 		private static double GetNumber(string Nombre)
@@ -267,15 +260,14 @@ namespace MIDETO
 
 		private static int ASC(string newchar)
 		{
-			return Convert.ToInt32(System.Text.Encoding.ASCII.GetBytes(newchar)[0]);
+			return System.Text.Encoding.ASCII.GetBytes(newchar)[0];
 		}
 
 		private static int val(string value)
 		{
 			try
 			{
-				int Valeur = int.Parse(value);
-				return Valeur;
+				return int.Parse(value);
 			}
 			catch (Exception)
 			{
@@ -326,8 +318,7 @@ namespace MIDETO
 			}
 			catch (Exception)
 			{
-				bool CBoolean = false;
-				return CBoolean;
+				return false;
 			}
 		}
 
