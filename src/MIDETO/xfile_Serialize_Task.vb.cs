@@ -7,92 +7,92 @@ namespace MIDETO
 		public static Task UnSerialize(string flux)
 		{
 			string[] c;
-			Task UnSerialize;
+			Task T;
 			try
 			{
-				c = flux.Split(new char[1]);
-				UnSerialize = new Task();
-				UnSerialize.ID = int.Parse(c[0]);
-				UnSerialize.IDUser = int.Parse(c[1]);
-				UnSerialize.IDPeriod = int.Parse(c[2]);
-				UnSerialize.IDOwner = int.Parse(c[3]);
-				UnSerialize.IDCustomer = int.Parse(c[4]);
-				UnSerialize.IDQualif = int.Parse(c[5]);
-				UnSerialize.Code = c[6];
-				UnSerialize.Caption = c[7];
-				UnSerialize.Commentaire = c[8];
+				c = flux.Split('\0');
+				T = new Task();
+				T.ID = int.Parse(c[0]);
+				T.IDUser = int.Parse(c[1]);
+				T.IDPeriod = int.Parse(c[2]);
+				T.IDOwner = int.Parse(c[3]);
+				T.IDCustomer = int.Parse(c[4]);
+				T.IDQualif = int.Parse(c[5]);
+				T.Code = c[6];
+				T.Caption = c[7];
+				T.Commentaire = c[8];
 				sspp.StrToByteArray(c[8]);
 				if (c[9].Substring(0, 1) == "#")
 				{
-					UnSerialize.DatStart = sspp.CDate_Universal2Date(c[9]);
-					UnSerialize.DatEnd = sspp.CDate_Universal2Date(c[10]);
+					T.DatStart = sspp.CDate_Universal2Date(c[9]);
+					T.DatEnd = sspp.CDate_Universal2Date(c[10]);
 				}
 				else
 				{
-					UnSerialize.DatStart = DateTime.ParseExact(c[9], "dd/MM/yyyy", null);
-					UnSerialize.DatEnd = DateTime.ParseExact(c[10], "dd/MM/yyyy", null);
+					T.DatStart = DateTime.ParseExact(c[9], "dd/MM/yyyy", null);
+					T.DatEnd = DateTime.ParseExact(c[10], "dd/MM/yyyy", null);
 				}
 
-				UnSerialize.Duration = (float)sspp.GetNumber(c[11]);
+				T.Duration = (float)sspp.GetNumber(c[11]);
 
-				UnSerialize.Align = short.Parse(c[12]);
-				UnSerialize.Attribut = short.Parse(c[13]);
-				UnSerialize.Color = int.Parse(c[14]);
-				UnSerialize.Degrad = short.Parse(c[15]);
-				UnSerialize.Forme = short.Parse(c[16]);
-				UnSerialize.Locked = sspp.CBoolean(c[17]);
-				UnSerialize.Rounded = short.Parse(c[18]);
-				UnSerialize.Style = short.Parse(c[19]);
-				UnSerialize.Hide = sspp.CBoolean(c[20]);
-				UnSerialize.ForeColor = int.Parse(c[21]);
-				UnSerialize.TextAutoSize = sspp.CBoolean(c[22]);
-				UnSerialize.Finish = sspp.CBoolean(c[23]);
-				UnSerialize.PassWord = c[24];
-				UnSerialize.FileLink = c[25];
+				T.Align = short.Parse(c[12]);
+				T.Attribut = short.Parse(c[13]);
+				T.Color = int.Parse(c[14]);
+				T.Degrad = short.Parse(c[15]);
+				T.Forme = short.Parse(c[16]);
+				T.Locked = sspp.CBoolean(c[17]);
+				T.Rounded = short.Parse(c[18]);
+				T.Style = short.Parse(c[19]);
+				T.Hide = sspp.CBoolean(c[20]);
+				T.ForeColor = int.Parse(c[21]);
+				T.TextAutoSize = sspp.CBoolean(c[22]);
+				T.Finish = sspp.CBoolean(c[23]);
+				T.PassWord = c[24];
+				T.FileLink = c[25];
 				if (c[26].Substring(0, 1) == "#")
 				{
-					UnSerialize.DatUpdate = sspp.CDate_Universal2Date(c[26]);
+					T.DatUpdate = sspp.CDate_Universal2Date(c[26]);
 				}
-				UnSerialize.Customer = c[27];
+				T.Customer = c[27];
 
 				if (c.Length >= 30)
 				{
-					UnSerialize.IDLink = int.Parse(c[29]);
+					T.IDLink = int.Parse(c[29]);
 				}
 
 				if (c.Length >= 31)
 				{
-					UnSerialize.Equipment = sspp.CBoolean(c[30]);
+					T.Equipment = sspp.CBoolean(c[30]);
 				}
 
 				if (c.Length >= 32)
 				{
-					UnSerialize.ColorHash = int.Parse(c[31]);
+					T.ColorHash = int.Parse(c[31]);
 				}
 				else
 				{
-					UnSerialize.ColorHash = -1;
+					T.ColorHash = -1;
 				}
 
 				if (c.Length >= 36)
 				{
-					UnSerialize.MinuteRemind = short.Parse(c[32]);
-					UnSerialize.WhoRemind = short.Parse(c[33]);
-					UnSerialize.Progress = (float)sspp.GetNumber(c[34]);
-					UnSerialize.DateDo = sspp.CDate_Universal2Date(c[35]);
+					T.MinuteRemind = short.Parse(c[32]);
+					T.WhoRemind = short.Parse(c[33]);
+					T.Progress = (float)sspp.GetNumber(c[34]);
+					T.DateDo = sspp.CDate_Universal2Date(c[35]);
 				}
 
 				if (c.Length >= 37)
 				{
-					UnSerialize.IDLastUser = int.Parse(c[36]);
+					T.IDLastUser = int.Parse(c[36]);
 				}
-				return UnSerialize;
+				return T;
 			}
 			catch (Exception)
 			{
-				UnSerialize = null;
+				T = null;
 			}
-			return UnSerialize;
+			return T;
 		}
 
 		public static byte[] StrToByteArray(string str)
