@@ -113,7 +113,7 @@ class cFamilyPersonal
                     r.Qualif = LoadString(reader);
 
                     r.Nationalite = LoadString(reader);
-                    r.SitFam = LoadString(reader); ;
+                    r.SitFam = LoadString(reader);
                     r.Categorie = LoadString(reader);
                     r.Emploi = LoadString(reader);
 

@@ -24,11 +24,10 @@ class cPersDay
 
     public void Load(System.IO.BinaryReader reader)
     {
-        Int16 t1, t;
+        Int16 t1;
         t1 = reader.ReadInt16();
 
-        t = reader.ReadInt16();
-        nDay = t;
+        nDay = reader.ReadInt16();
         Hour1 = (DateTime.FromOADate(reader.ReadDouble()));
         Hour2 = (DateTime.FromOADate(reader.ReadDouble()));
         nType = reader.ReadInt16();

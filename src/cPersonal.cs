@@ -318,7 +318,7 @@ class cPersonal
                 int t = reader.ReadInt32();
                     if (t > 0)
                     {
-                    string sTmp = LoadString(reader);
+                    LoadString(reader);
                 }
             }
             }
